@@ -1,0 +1,580 @@
+using System;
+using System.Linq;
+using System.Text;
+
+namespace BarTenderPrint.codeType
+{
+    /// <summary>
+    /// Returns the code followed by a comma and the 4-digit serial as a second field for the label
+    /// template.
+    /// </summary>
+    public class codeType112 : ICodeType
+    {
+        private BTPrint.barcodLable codeInfo;
+        public string GetBarcode(BTPrint.barcodLable codeInfo)
+        {
+            this.codeInfo = codeInfo;
+            string pn = getProductInfo();
+            // Serialnum is read after getProductInfo has assigned it. Evaluating it first would
+            // return the previous call's value or "".
+            return pn + "," + Serialnum;
+        }
+
+
+        private string getProductInfo()
+        {
+            StringBuilder pn = new StringBuilder();
+            // Not appended; only the two-digit year below enters the code.
+            string Num = getdateString(3);
+            // Layout: yy#F#day-of-year#A#C, then the shift letter and the serial. For example,
+            // 2024-02-01, shift "02" and serial "7" give "24#F#032#A#CB0007,0007".
+            pn.Append(codeInfo.Date.ToString("yy"));
+            pn.Append("#");
+            pn.Append("F");
+            pn.Append("#");
+            pn.Append(GetNowDate());
+            pn.Append("#A");
+            pn.Append("#");
+            pn.Append("C");
+
+            pn.Append(getShift(codeInfo.ShiftNo));
+            Serialnum = GetSerialCode(codeInfo.SerialNum);
+            pn.Append(Serialnum);
+            return pn.ToString();
+        }
+
+        /// <summary>
+        /// 当前日期为当年第N天
+        /// </summary>
+        /// <returns></returns>
+        private string GetNowDate()
+        {
+            // Returns the day of the year padded to three digits, such as "032" for 1 February, or
+            // an empty string on an exception.
+            string days = "";
+            DateTime now;
+            now = new DateTime();
+
+            #region 判断时间是否正常
+            try
+            {
+                now = codeInfo.Date;
+                int nowYear = now.Year;
+                DateTime oldData = new DateTime(nowYear, 1, 1);
+                // .Date on both sides removes the time of day. The +1 counts 1 January as day 1.
+                int dayCount = (now.Date - oldData.Date).Days + 1;
+                days = dayCount.ToString().PadLeft(3, '0');
+                return days;
+            }
+            catch (Exception)
+            {
+                return days;
+            }
+            #endregion
+        }
+
+        /// <summary>
+        /// 自动转化流水号补全到4位
+        /// </summary>
+        /// <param name="code"></param>
+        /// <returns></returns>
+        private string GetSerialCode(string code)
+        {
+            // "0000" + "7" gives "00007", and the last four characters give "0007". More than four
+            // digits keeps the last four; null gives "0000".
+            code = "0000" + code;
+            code = code.Substring(code.Length - 4, 4);
+            return code;
+        }
+
+        /// <summary>
+        /// 转化成IIM 2003 E13050020700-进行编码
+        /// 2013年1月5号
+        /// </summary>
+        /// <returns></returns>
+        private string GetDatestring()
+        {
+            // Year letter, then month enum name, then encoded day, built from ConvertToString and
+            // GetEncodeDate.
+            int year = codeInfo.Date.Year;
+            int month = codeInfo.Date.Month;
+            int day = codeInfo.Date.Day;
+            string yearstr = ConvertToString(year) + ((EnMonth)month).ToString() + GetEncodeDate(day);
+            return yearstr;
+
+        }
+
+        /// <summary>
+        /// 获取时间字符串
+        /// </summary>
+        /// <param name="count">N位年月日格式：3：YYMMDD;4:yyyy-mm-dd;5:YYMMDDHHMM</param>
+        /// <returns></returns>
+        private string getdateString(int count)
+        {
+            // Any unlisted count returns yyMMdd.
+            if (count == 5)
+            {
+                return codeInfo.Date.ToString("yyMMddHHmm");
+            }
+            else if (count == 3)
+            {
+                return codeInfo.Date.ToString("yyMMdd");
+            }
+            else if (count == 4)
+            {
+                return codeInfo.Date.ToString("yyyy-MM-dd");
+            }
+            else
+            {
+                return codeInfo.Date.ToString("yyMMdd");
+            }
+
+
+        }
+
+        /// <summary>
+        /// Returns the numeric value of the matching ENShift name, or "7" when none matches. The
+        /// last match wins.
+        /// </summary>
+        private string shiftNum()
+        {
+            string shift = "7";
+            foreach (ENShift ei in System.Enum.GetValues(typeof(ENShift)))
+            {
+                if (ei.ToString() == codeInfo.ShiftNo)
+                {
+                    shift = ((int)ei).ToString();
+                }
+            }
+            return shift;
+        }
+
+
+        /// <summary>
+        /// 年份转化为字符
+        /// </summary>
+        /// <param name="year"></param>
+        /// <returns></returns>
+        private string ConvertToString(int year)
+        {
+            // Only 2022 to 2050 have codes; other years give an empty string.
+            string yearStr = "";
+            switch (year)
+            {
+                case 2022:
+                    yearStr = "C";
+                    break;
+                case 2023:
+                    yearStr = "D";
+                    break;
+                case 2024:
+                    yearStr = "E";
+                    break;
+                case 2025:
+                    yearStr = "F";
+                    break;
+                case 2026:
+                    yearStr = "G";
+                    break;
+                case 2027:
+                    yearStr = "H";
+                    break;
+                case 2028:
+                    yearStr = "J";
+                    break;
+                case 2029:
+                    yearStr = "K";
+                    break;
+                case 2030:
+                    yearStr = "L";
+                    break;
+                case 2031:
+                    yearStr = "M";
+                    break;
+                case 2032:
+                    yearStr = "N";
+                    break;
+                case 2033:
+                    yearStr = "P";
+                    break;
+                case 2034:
+                    yearStr = "R";
+                    break;
+                case 2035:
+                    yearStr = "S";
+                    break;
+                case 2036:
+                    yearStr = "T";
+                    break;
+                case 2037:
+                    yearStr = "V";
+                    break;
+                case 2038:
+                    yearStr = "W";
+                    break;
+                case 2039:
+                    yearStr = "X";
+                    break;
+                case 2040:
+                    yearStr = "Y";
+                    break;
+                case 2041:
+                    yearStr = "1";
+                    break;
+                case 2042:
+                    yearStr = "2";
+                    break;
+                case 2043:
+                    yearStr = "3";
+                    break;
+                case 2044:
+                    yearStr = "4";
+                    break;
+                case 2045:
+                    yearStr = "5";
+                    break;
+                case 2046:
+                    yearStr = "6";
+                    break;
+                case 2047:
+                    yearStr = "7";
+                    break;
+                case 2048:
+                    yearStr = "8";
+                    break;
+                case 2049:
+                    yearStr = "9";
+                    break;
+                case 2050:
+                    yearStr = "A";
+                    break;
+            }
+            return yearStr;
+        }
+
+        /// <summary>
+        /// 获取年月日字符串
+        /// </summary>
+        /// <returns></returns>
+        private string ConvertDate()
+        {
+            int year = codeInfo.Date.Year;
+            int month = codeInfo.Date.Month;
+            string day = codeInfo.Date.ToString("dd");
+            string yearstr = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + day;
+            return yearstr;
+
+        }
+
+        private string GetEncodeDate(int day)
+        {
+            // Days 1 to 9 stay as digits, 10 to 30 become Endate letters A to Y, and 31 becomes
+            // "0".
+            if (day > 9)
+            {
+                if (day == 31)
+                {
+                    return "0";
+                }
+                else
+                {
+                    Endate et = (Endate)day;
+                    return et.ToString();
+                }
+            }
+            else
+            {
+                return day.ToString();
+            }
+        }
+
+
+        private string CheckCode(string checkcodeStr)
+        {
+            // Sum of character values modulo 32, always from 0 to 31, mapped back to one
+            // character. For example, "A1" gives 11, which is "B".
+            int total = 0;
+            int i;
+            string backValue;
+            foreach (char s in checkcodeStr)
+            {
+                int num = StringToNum(s.ToString());
+                total = total + num;
+            }
+            i = total % 32;
+            backValue = NumToString(i);
+            return backValue;
+        }
+
+        /// <summary>
+        /// "01", "02" and "03" map to A, B and C. Any other value, including null, also gives "A".
+        /// </summary>
+        private string getShift(string shift)
+        {
+            string Shi = "A";
+            switch (shift)
+            {
+                case "01":
+                    Shi = "A";
+                    break;
+                case "02":
+                    Shi = "B";
+                    break;
+                case "03":
+                    Shi = "C";
+                    break;
+                default:
+                    break;
+            }
+
+            return Shi;
+        }
+
+        /// <summary>
+        /// 0 to 9 and A to Z map to 0 to 35. Any other character counts as 0.
+        /// </summary>
+        private int StringToNum(string str)
+        {
+            int Num = 0;
+            switch (str)
+            {
+                case "0":
+                    Num = 0;
+                    break;
+                case "1":
+                    Num = 1;
+                    break;
+                case "2":
+                    Num = 2;
+                    break;
+                case "3":
+                    Num = 3;
+                    break;
+                case "4":
+                    Num = 4;
+                    break;
+                case "5":
+                    Num = 5;
+                    break;
+                case "6":
+                    Num = 6;
+                    break;
+                case "7":
+                    Num = 7;
+                    break;
+                case "8":
+                    Num = 8;
+                    break;
+                case "9":
+                    Num = 9;
+                    break;
+                case "A":
+                    Num = 10;
+                    break;
+                case "B":
+                    Num = 11;
+                    break;
+                case "C":
+                    Num = 12;
+                    break;
+                case "D":
+                    Num = 13;
+                    break;
+                case "E":
+                    Num = 14;
+                    break;
+                case "F":
+                    Num = 15;
+                    break;
+                case "G":
+                    Num = 16;
+                    break;
+                case "H":
+                    Num = 17;
+                    break;
+                case "I":
+                    Num = 18;
+                    break;
+                case "J":
+                    Num = 19;
+                    break;
+                case "K":
+                    Num = 20;
+                    break;
+                case "L":
+                    Num = 21;
+                    break;
+                case "M":
+                    Num = 22;
+                    break;
+                case "N":
+                    Num = 23;
+                    break;
+                case "O":
+                    Num = 24;
+                    break;
+                case "P":
+                    Num = 25;
+                    break;
+                case "Q":
+                    Num = 26;
+                    break;
+                case "R":
+                    Num = 27;
+                    break;
+                case "S":
+                    Num = 28;
+                    break;
+                case "T":
+                    Num = 29;
+                    break;
+                case "U":
+                    Num = 30;
+                    break;
+                case "V":
+                    Num = 31;
+                    break;
+                case "W":
+                    Num = 32;
+                    break;
+                case "X":
+                    Num = 33;
+                    break;
+                case "Y":
+                    Num = 34;
+                    break;
+                case "Z":
+                    Num = 35;
+                    break;
+
+                default:
+                    break;
+            }
+            return Num;
+        }
+
+        /// <summary>
+        /// Covers 0 to 31 only and skips I, O, Q and Z. Any other number returns "".
+        /// </summary>
+        private string NumToString(int num)
+        {
+            string codestr = "";
+            switch (num)
+            {
+                case 0:
+                    codestr = "0";
+                    break;
+                case 1:
+                    codestr = "1";
+                    break;
+                case 2:
+                    codestr = "2";
+                    break;
+                case 3:
+                    codestr = "3";
+                    break;
+                case 4:
+                    codestr = "4";
+                    break;
+                case 5:
+                    codestr = "5";
+                    break;
+                case 6:
+                    codestr = "6";
+                    break;
+                case 7:
+                    codestr = "7";
+                    break;
+                case 8:
+                    codestr = "8";
+                    break;
+                case 9:
+                    codestr = "9";
+                    break;
+                case 10:
+                    codestr = "A";
+                    break;
+                case 11:
+                    codestr = "B";
+                    break;
+                case 12:
+                    codestr = "C";
+                    break;
+                case 13:
+                    codestr = "D";
+                    break;
+                case 14:
+                    codestr = "E";
+                    break;
+                case 15:
+                    codestr = "F";
+                    break;
+                case 16:
+                    codestr = "G";
+                    break;
+                case 17:
+                    codestr = "H";
+                    break;
+                case 18:
+                    codestr = "J";
+                    break;
+                case 19:
+                    codestr = "K";
+                    break;
+                case 20:
+                    codestr = "L";
+                    break;
+                case 21:
+                    codestr = "M";
+                    break;
+                case 22:
+                    codestr = "N";
+                    break;
+                case 23:
+                    codestr = "P";
+                    break;
+                case 24:
+                    codestr = "R";
+                    break;
+                case 25:
+                    codestr = "S";
+                    break;
+                case 26:
+                    codestr = "T";
+                    break;
+                case 27:
+                    codestr = "U";
+                    break;
+                case 28:
+                    codestr = "V";
+                    break;
+                case 29:
+                    codestr = "W";
+                    break;
+                case 30:
+                    codestr = "X";
+                    break;
+                case 31:
+                    codestr = "Y";
+                    break;
+
+                default:
+                    break;
+            }
+            return codestr;
+        }
+
+        private string date = "";
+        private string Serialnum = "";
+        private string CRC = "";
+        private string ShiftNo = "";
+
+        /// <summary>
+        /// Starts at 10 so that a day number casts straight to its letter.
+        /// </summary>
+        public enum Endate
+        {
+            A = 10, B, C, D, E, F, G, H, J, K, L, M, N, P, R, S, T, V, W, X, Y
+        }
+    }
+}

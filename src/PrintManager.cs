@@ -139,9 +139,7 @@ namespace BarTenderPrint
                     {
                         Console.WriteLine("开始打印纸箱标签");
                         PrintEquip equip1 = new CartonPrintEquip();
-                        // An empty template path never exists, so Open fails and print() prints
-                        // nothing.
-                        equip1.tempPath = "";
+                        equip1.tempPath = barcodeInfo.TempName;
                         equip1.ParaClass = boxLableInfo;
                         equip1.Open();
                         equip1.print();

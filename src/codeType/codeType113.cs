@@ -10,8 +10,8 @@ namespace BarTenderPrint.codeType
     /// </summary>
     public class codeType113 : ICodeType
     {
-        private BTPrint.barcodLable codeInfo;
-        public string GetBarcode(BTPrint.barcodLable codeInfo)
+        private barcodLable codeInfo;
+        public string GetBarcode(barcodLable codeInfo)
         {
             this.codeInfo = codeInfo;
             string pn = getProductInfo();

@@ -10,8 +10,8 @@ namespace BarTenderPrint.codeType
     /// </summary>
     public class codeType116 : ICodeType
     {
-        private BTPrint.barcodLable codeInfo;
-        public string GetBarcode(BTPrint.barcodLable codeInfo)
+        private barcodLable codeInfo;
+        public string GetBarcode(barcodLable codeInfo)
         {
             // Stored in a field because the helper methods read the date, shift and serial from it
             // rather than taking parameters.

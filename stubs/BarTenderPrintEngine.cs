@@ -61,7 +61,7 @@ namespace Seagull.BarTender.Print
 
         public Result Print()
         {
-            Console.WriteLine(path + " " + string.Join(" ", SubStrings.Select(s => s.Name + "=" + s.Value)));
+            Console.WriteLine(path + " " + string.Join(" ", SubStrings.list.Select(s => s.Name + "=" + s.Value)));
             return Result.Success;
         }
 
@@ -70,9 +70,9 @@ namespace Seagull.BarTender.Print
         }
     }
 
-    public class SubStrings : IEnumerable<SubString>
+    public class SubStrings
     {
-        private readonly List<SubString> list = new List<SubString>();
+        internal readonly List<SubString> list = new List<SubString>();
 
         internal void Add(SubString subString)
         {
@@ -82,16 +82,6 @@ namespace Seagull.BarTender.Print
         public int Count
         {
             get { return list.Count; }
-        }
-
-        public IEnumerator<SubString> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return list.GetEnumerator();
         }
 
         public SubString this[string name]

@@ -17,7 +17,7 @@ namespace Zenrolor.Compressor.Data
         {
             object id = SqlHelper.ExecuteScalar("SELECT MachineID FROM Product WHERE BarCode = $barcode",
                 new SqliteParameter("$barcode", barcode));
-            return id == null || id == DBNull.Value ? "" : id.ToString();
+            return Convert.ToString(id);
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Zenrolor.Compressor.Data
         {
             object mbarcode = SqlHelper.ExecuteScalar("SELECT MBarCode FROM Product WHERE BarCode = $barcode",
                 new SqliteParameter("$barcode", barcode));
-            return mbarcode == null || mbarcode == DBNull.Value ? "" : mbarcode.ToString();
+            return Convert.ToString(mbarcode);
         }
     }
 }

@@ -14,15 +14,14 @@ namespace BarTenderPrint
         public override bool AddPara()
         {
             MLable plateLable = this.ParaClass as MLable;
-            // plateLable is dereferenced here, before the null check below.
-            string code = plateLable.Date.ToString("yyMMdd") + plateLable.ShopID + plateLable.ShiftNO + plateLable.serialNum;
-            string dateStr = plateLable.Date.ToString("MMdd");
-            if (plateLable.HasA)
-            {
-                code = "A" + code;
-            }
             if (plateLable != null)
             {
+                string code = plateLable.Date.ToString("yyMMdd") + plateLable.ShopID + plateLable.ShiftNO + plateLable.serialNum;
+                string dateStr = plateLable.Date.ToString("MMdd");
+                if (plateLable.HasA)
+                {
+                    code = "A" + code;
+                }
                 try
                 {
                     // A template with no named substrings is treated as printable as is.

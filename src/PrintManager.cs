@@ -30,12 +30,9 @@ namespace BarTenderPrint
             //全局条码
             string semiCode = CommonDbHandler.GetProductInfoByBarCode(barcode);
 
-            // int.Parse throws if the lookup result is not numeric, and this call sits outside the
-            // try.
-            DataTable dt = CommonDbHandler.GetCurrentMachine(int.Parse(semiCode));
-
             try
             {
+                DataTable dt = CommonDbHandler.GetCurrentMachine(int.Parse(semiCode));
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     ProductType = dt.Rows[0]["ProductType"].ToString();

@@ -72,6 +72,15 @@ namespace BarTenderPrint.Tests
             Assert.Contains("下传参数失败", output);
         }
 
+        [Fact]
+        public void NamePlateEquip_FailsWithoutAnMLable()
+        {
+            bool printed = Print(new NamePlatePrintEquip(), ConsoleCapture.Template("code0"), new BoxLable(), out string output);
+
+            Assert.False(printed);
+            Assert.Contains("下传参数失败", output);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

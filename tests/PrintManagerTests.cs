@@ -84,5 +84,14 @@ namespace BarTenderPrint.Tests
             Assert.DoesNotContain("code0=", output);
             Assert.DoesNotContain("开始打印", output);
         }
+
+        [Fact]
+        public void EmptyBarcode_PrintsNoLabel()
+        {
+            string output = Print("", 1);
+
+            Assert.Contains("半部件条码为空", output);
+            Assert.DoesNotContain("开始打印", output);
+        }
     }
 }

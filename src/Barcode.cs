@@ -204,9 +204,8 @@ namespace BarTenderPrint
         /// </summary>
         private string getdateString()
         {
-            // DateTime is a value type, so this comparison is always false and the branch never
-            // runs. An unset Date stays DateTime.MinValue.
-            if (label.Date == null)
+            // An unset Date (DateTime.MinValue) falls back to the current date.
+            if (label.Date == DateTime.MinValue)
             {
                 label.Date = DateTime.Now;
             }
@@ -377,7 +376,7 @@ namespace BarTenderPrint
         /// </summary>
         private string getdateString()
         {
-            if (label.Date == null)
+            if (label.Date == DateTime.MinValue)
             {
                 label.Date = DateTime.Now;
             }

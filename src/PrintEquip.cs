@@ -112,7 +112,10 @@ namespace BarTenderPrint
             {
                 //when you are finished, you generally should close the format. The parameter
                 //indicates whether we wish to save any changes made, if any. 
-                EngineFormat.Close(SaveOptions.SaveChanges);
+                if (EngineFormat != null)
+                {
+                    EngineFormat.Close(SaveOptions.DoNotSaveChanges);
+                }
 
 
                 //Stop the BarTender print engine, and destroy the instance.

@@ -51,8 +51,9 @@ namespace BarTenderPrint
                 }
                 else { Console.WriteLine("未找到该机种信息"); }
             }
-            catch
+            catch (Exception ex)
             {
+                LoggingService.Debug(ex.ToString());
             }
 
             Console.WriteLine("机种ID:" + Machine.ToString() + "打印类别：" + printType);
@@ -69,9 +70,10 @@ namespace BarTenderPrint
             {
                 semibarcode = CommonDbHandler.GetMbarcode(barcode);//半部件条码查询
 
-                // The serial number is the last 4 characters of the part barcode, so that barcode
-                // must be at least 4 characters long.
-                serialcode = semibarcode.Substring(semibarcode.Length - 4, 4);
+                // The serial number is the last 4 characters of the part barcode, padded with
+                // zeros when it is shorter.
+                serialcode = "0000" + semibarcode;
+                serialcode = serialcode.Substring(serialcode.Length - 4, 4);
             }
 
             Console.WriteLine("半部件条码：" + semibarcode);

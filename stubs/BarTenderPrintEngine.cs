@@ -16,7 +16,7 @@ namespace Seagull.BarTender.Print
 
     public enum SaveOptions
     {
-        SaveChanges
+        DoNotSaveChanges
     }
 
     public class Engine

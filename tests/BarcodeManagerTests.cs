@@ -35,5 +35,22 @@ namespace BarTenderPrint.Tests
             Assert.Equal(barcode, info.barcode);
             Assert.Equal(check, info.CheckCode);
         }
+
+        // An unset Date falls back to today in both barcodes and both check characters.
+        [Fact]
+        public void UnsetDate_IsToday()
+        {
+            BigLableInfo housing = null, today = null;
+            ConsoleCapture.Run(() =>
+            {
+                housing = new BarcodeManager(new barcodeLable { SerialNum = "0012" }).ConfigBigLableInfo();
+                today = new BarcodeManager(new barcodeLable { SerialNum = "0012", Date = DateTime.Today }).ConfigBigLableInfo();
+            });
+            BigLableInfo big = new BigLableManager(new BigLable { serialNum = "0012" }).ConfigBigLableInfo();
+            BigLableInfo bigToday = new BigLableManager(new BigLable { serialNum = "0012", Date = DateTime.Today }).ConfigBigLableInfo();
+
+            Assert.Equal(today.barcode + today.CheckCode, housing.barcode + housing.CheckCode);
+            Assert.Equal(bigToday.barcode + bigToday.CheckCode, big.barcode + big.CheckCode);
+        }
     }
 }

@@ -48,13 +48,67 @@ namespace BarTenderPrint.Tests
         [InlineData("124", "K*1*Z241115010012E,K*1*Z241115010012E")]
         public void GetBarcode_BuildsEachFormat(string codeType, string expected)
         {
-            Type type = typeof(ICodeType).Assembly.GetType("BarTenderPrint.codeType.codeType" + codeType);
+            Assert.Equal(expected, Build(Label(codeType)));
+        }
+
+        static string Build(barcodLable label)
+        {
+            Type type = typeof(ICodeType).Assembly.GetType("BarTenderPrint.codeType.codeType" + label.codeType);
             ICodeType code = (ICodeType)Activator.CreateInstance(type);
 
             string barcode = null;
-            ConsoleCapture.Run(() => barcode = code.GetBarcode(Label(codeType)));
+            ConsoleCapture.Run(() => barcode = code.GetBarcode(label));
+            return barcode;
+        }
 
-            Assert.Equal(expected, barcode);
+        // 2030 is year letter Y, not 2025's S. In codeType14, T counts 26 and a remainder of 26
+        // is written T: T + E + R + B + F = 26 + 14 + 24 + 11 + 15 = 90, 90 % 32 = 26.
+        [Theory]
+        [InlineData("106", "K*1*Z", 2030, "K*1*ZYBF7012,3011150012,2030-11-15")]
+        [InlineData("121", "K*1*Z", 2030, "K*1*ZCAYBF0012,3011150012,2030-11-15")]
+        [InlineData("122", "K*1*Z", 2030, "K*1*ZCAYBF0012,3011150012,2030-11-15")]
+        [InlineData("14", "T*1*E", 2024, "T*1*E2411150805*A2241115012ET*0*")]
+        public void GetBarcode_CodesYearAndCheckLetters(string codeType, string preString, int year, string expected)
+        {
+            barcodLable label = Label(codeType);
+            label.PreString = preString;
+            label.Date = new DateTime(year, 11, 15, 8, 5, 0);
+
+            Assert.Equal(expected, Build(label));
+        }
+
+        // An unset Date falls back to the current time before the code is built.
+        [Theory]
+        [InlineData("13", "2")]
+        [InlineData("14", "2")]
+        [InlineData("101", "2")]
+        [InlineData("102", "2")]
+        [InlineData("105", "2")]
+        [InlineData("107", "2")]
+        [InlineData("108", "2")]
+        [InlineData("109", "2")]
+        [InlineData("110", "2")]
+        [InlineData("115", "2")]
+        [InlineData("117", "0")]
+        [InlineData("118", "2")]
+        [InlineData("119", "2")]
+        [InlineData("121", "2")]
+        [InlineData("122", "2")]
+        [InlineData("123", "2")]
+        [InlineData("124", "2")]
+        public void GetBarcode_UnsetDateIsNow(string codeType, string printType)
+        {
+            barcodLable unset = Label(codeType);
+            unset.Date = default(DateTime);
+            unset.PrintType = printType;
+
+            string barcode = Build(unset);
+
+            Assert.Equal(DateTime.Today, unset.Date.Date);
+            barcodLable dated = Label(codeType);
+            dated.Date = unset.Date;
+            dated.PrintType = printType;
+            Assert.Equal(Build(dated), barcode);
         }
     }
 }

@@ -86,6 +86,15 @@ namespace BarTenderPrint.Tests
         }
 
         [Fact]
+        public void UnknownBarcode_PrintsNoLabel()
+        {
+            string output = Print("P0", 1);
+
+            Assert.Contains("半部件条码：", output);
+            Assert.DoesNotContain("开始打印", output);
+        }
+
+        [Fact]
         public void EmptyBarcode_PrintsNoLabel()
         {
             string output = Print("", 1);

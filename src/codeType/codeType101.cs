@@ -79,7 +79,7 @@ namespace BarTenderPrint.codeType
         private string getdateString()
         {
             DateTime dateTime = codeInfo.Date;
-            if (dateTime == null)
+            if (dateTime == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

@@ -128,7 +128,7 @@ namespace BarTenderPrint.codeType
         /// </summary>
         private string getdateString()
         {
-            if (codeInfo.Date == null)
+            if (codeInfo.Date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

@@ -62,7 +62,7 @@ namespace BarTenderPrint.codeType
         private string getdateString()
         {
             var date = codeInfo.Date;
-            if (date == null)
+            if (date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

@@ -96,7 +96,7 @@ namespace BarTenderPrint.codeType
         private string getdateString()
         {
             var date = codeInfo.Date;
-            if (date == null)
+            if (date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }
@@ -145,7 +145,7 @@ namespace BarTenderPrint.codeType
                     result = "X";
                     break;
                 case 2030:
-                    result = "S";
+                    result = "Y";
                     break;
                 case 2031:
                     result = "1";

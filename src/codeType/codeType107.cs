@@ -99,7 +99,7 @@ namespace BarTenderPrint.codeType
         private string getdateString()
         {
             var date = codeInfo.Date;
-            if (date == null)
+            if (date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }
@@ -109,7 +109,7 @@ namespace BarTenderPrint.codeType
             return codeInfo.Date.ToString("yyMMdd");
         }
         /// <summary>
-        /// Maps the year to one character, with letters up to 2029 and then digits. Years with no
+        /// Maps the year to one character, with letters up to 2030 and then digits. Years with no
         /// case give an empty string.
         /// </summary>
         private string ConvertToString(int year)
@@ -148,7 +148,7 @@ namespace BarTenderPrint.codeType
                     result = "X";
                     break;
                 case 2030:
-                    result = "S";
+                    result = "Y";
                     break;
                 case 2031:
                     result = "1";
@@ -159,7 +159,7 @@ namespace BarTenderPrint.codeType
                 case 2033:
                     result = "3";
                     break;
-                case 3034:
+                case 2034:
                     result = "4";
                     break;
                 case 2035:
@@ -179,8 +179,6 @@ namespace BarTenderPrint.codeType
                     break;
                 case 2040:
                     result = "A";
-                    break;
-                case 2034:
                     break;
                 default:
 

@@ -70,7 +70,7 @@ namespace BarTenderPrint.codeType
         private string getdateString(int count)
         {
             var date = codeInfo.Date;
-            if (date == null)
+            if (date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

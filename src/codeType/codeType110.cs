@@ -102,7 +102,7 @@ namespace BarTenderPrint.codeType
         private string getdateString(int count)
         {
             var date = codeInfo.Date;
-            if (date == null)
+            if (date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }
@@ -180,7 +180,7 @@ namespace BarTenderPrint.codeType
                 case 2033:
                     result = "P";
                     break;
-                case 3034:
+                case 2034:
                     result = "R";
                     break;
                 case 2035:
@@ -230,8 +230,6 @@ namespace BarTenderPrint.codeType
                     break;
                 case 2050:
                     result = "A";
-                    break;
-                case 2034:
                     break;
                 default:
 

@@ -103,7 +103,7 @@ namespace BarTenderPrint.codeType
         {
 
             DateTime dateTime = codeInfo.Date;
-            if (dateTime == null)
+            if (dateTime == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

@@ -109,7 +109,7 @@ namespace BarTenderPrint.codeType
         {
 
             DateTime dateTime = codeInfo.Date;
-            if (dateTime == null)
+            if (dateTime == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

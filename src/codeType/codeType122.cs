@@ -95,7 +95,7 @@ namespace BarTenderPrint.codeType
         private string getdateString(int count)
         {
             DateTime dateTime = codeInfo.Date;
-            if (dateTime == null)
+            if (dateTime == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }
@@ -201,7 +201,7 @@ namespace BarTenderPrint.codeType
                     ConvertToEndYears = "X";
                     break;
                 case 2030:
-                    ConvertToEndYears = "S";
+                    ConvertToEndYears = "Y";
                     break;
                 case 2031:
                     ConvertToEndYears = "1";

@@ -94,7 +94,7 @@ namespace BarTenderPrint.codeType
         private string getdateString(int count)
         {
             DateTime dateTime = codeInfo.Date;
-            if (dateTime == null)
+            if (dateTime == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }
@@ -200,7 +200,7 @@ namespace BarTenderPrint.codeType
                     ConvertToEndYears = "X";
                     break;
                 case 2030:
-                    ConvertToEndYears = "S";
+                    ConvertToEndYears = "Y";
                     break;
                 case 2031:
                     ConvertToEndYears = "1";

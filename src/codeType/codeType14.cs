@@ -32,7 +32,7 @@ namespace BarTenderPrint.codeType
             P = 23,
             R = 24,
             S = 25,
-            Q = 26,
+            T = 26,
             U = 27,
             V = 28,
             W = 29,
@@ -99,7 +99,7 @@ namespace BarTenderPrint.codeType
         private string getdateString()
         {
             var date = codeInfo.Date;
-            if (date == null)
+            if (date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }
@@ -164,7 +164,7 @@ namespace BarTenderPrint.codeType
         private string getCheckdateString()
         {
             var date = codeInfo.Date;
-            if (date==null)
+            if (date==DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

@@ -87,8 +87,8 @@ namespace BarTenderPrint
                 {
                     //打印
                     Result str = EngineFormat.Print();
-                    pt = str == Result.Success ? true : false;
-                    string ptResult = pt == true ? "成功" : "失败";
+                    pt = str == Result.Success;
+                    string ptResult = pt ? "成功" : "失败";
                     Console.WriteLine("文件打印" + ptResult + str.ToString());
                 }
                 else

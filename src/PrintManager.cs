@@ -23,7 +23,6 @@ namespace BarTenderPrint
             string printType="";// 1纸箱标签 0条码标签 2二维码标签
             string semibarcode="";//半部件条码
             string ProductType = "";
-            string shiftId = ShiftID;
             string serialcode = "";
             DbHandler CommonDbHandler = new DbHandler();
 
@@ -94,13 +93,13 @@ namespace BarTenderPrint
 
             barcodeInfo.PrintType = printType;
             barcodeInfo.SerialNum = serialcode;
-            barcodeInfo.ShiftNo = shiftId;
+            barcodeInfo.ShiftNo = ShiftID;
             barcodeInfo.Date = dateTime;
 
             mLableInfo.PrintType = printType;
             mLableInfo.serialNum = serialcode;
             // The shift ID "01", "02" or "03" becomes the nameplate letter A, B or C.
-            mLableInfo.ShiftNO = getShift(shiftId);
+            mLableInfo.ShiftNO = getShift(ShiftID);
             mLableInfo.Date = dateTime;
 
             int curr_id = 0;

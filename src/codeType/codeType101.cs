@@ -78,8 +78,7 @@ namespace BarTenderPrint.codeType
 
         private string getdateString()
         {
-            DateTime dateTime = codeInfo.Date;
-            if (dateTime == DateTime.MinValue)
+            if (codeInfo.Date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

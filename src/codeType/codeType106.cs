@@ -95,8 +95,7 @@ namespace BarTenderPrint.codeType
         /// <returns></returns>
         private string getdateString()
         {
-            var date = codeInfo.Date;
-            if (date == DateTime.MinValue)
+            if (codeInfo.Date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

@@ -101,8 +101,7 @@ namespace BarTenderPrint.codeType
         /// <returns></returns>
         private string getdateString(int count)
         {
-            var date = codeInfo.Date;
-            if (date == DateTime.MinValue)
+            if (codeInfo.Date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

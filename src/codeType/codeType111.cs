@@ -247,8 +247,7 @@ namespace BarTenderPrint.codeType
                 }
                 else
                 {
-                    Endate et = (Endate)day;
-                    return et.ToString();
+                    return ((Endate)day).ToString();
                 }
             }
             else

@@ -42,8 +42,7 @@ namespace BarTenderPrint.codeType
         private string getdateString(int count)
         {
 
-            DateTime dateTime = codeInfo.Date;
-            if (dateTime == DateTime.MinValue)
+            if (codeInfo.Date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

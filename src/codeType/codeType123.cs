@@ -53,7 +53,7 @@ namespace BarTenderPrint.codeType
             DateTime dateTime;
             try
             {
-                dateTime = Convert.ToDateTime(codeInfo.Date);
+                dateTime = codeInfo.Date;
                 int year = dateTime.Year;//当年
                 DateTime dtYearfirstDay = new DateTime(year, 1, 1);//年初第一天
                 int nowDayforYear = dateTime.Date.Subtract(dtYearfirstDay.Date).Days + 1;//日期计算天数
@@ -93,8 +93,7 @@ namespace BarTenderPrint.codeType
 
         private string getdateString(int count)
         {
-            DateTime dateTime = codeInfo.Date;
-            if (dateTime == DateTime.MinValue)
+            if (codeInfo.Date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

@@ -98,8 +98,7 @@ namespace BarTenderPrint.codeType
         /// <returns></returns>
         private string getdateString()
         {
-            var date = codeInfo.Date;
-            if (date == DateTime.MinValue)
+            if (codeInfo.Date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }
@@ -150,8 +149,7 @@ namespace BarTenderPrint.codeType
                 return "";
             }
             sbProductInfo.Append(checkString[0]).Append(checkString[2]);
-            string getcheckdateString = getCheckdateString();
-            sbProductInfo.Append(getcheckdateString);
+            sbProductInfo.Append(getCheckdateString());
             System.Console.WriteLine("校验字符串：" + sbProductInfo.ToString());
 
             // Hyphens and outer spaces are removed before the characters are valued.
@@ -163,8 +161,7 @@ namespace BarTenderPrint.codeType
         /// <returns></returns>
         private string getCheckdateString()
         {
-            var date = codeInfo.Date;
-            if (date==DateTime.MinValue)
+            if (codeInfo.Date == DateTime.MinValue)
             {
                 codeInfo.Date = DateTime.Now;
             }

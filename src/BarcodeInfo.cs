@@ -93,7 +93,7 @@ namespace BarTenderPrint
                 {
                     _partNum = "S00-1001415AB";
                 }
-                return _partNum; ;
+                return _partNum;
             }
             set
             {

@@ -80,7 +80,7 @@ namespace BarTenderPrint.codeType
                 bd.Append(this.CRC);
                 if (!string.IsNullOrEmpty(codeInfo.EndString))
                 {
-                    bd.Append(codeInfo.EndString).Append("");
+                    bd.Append(codeInfo.EndString);
                 }
                 return bd.ToString();
             }

@@ -51,7 +51,7 @@ namespace BarTenderPrint.codeType
                 //头部参数，不可改变
                 this.PreString = codeInfo.PreString;
                 this.date = GetDatestring();
-                bd.Append(codeInfo.PreString).Append("");
+                bd.Append(codeInfo.PreString);
                 bd.Append(this.date);
                 bd.Append(shiftNum());//班次
                 this.Serialnum = GetSerialCode(codeInfo.SerialNum);//

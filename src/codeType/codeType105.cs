@@ -29,7 +29,7 @@ namespace BarTenderPrint.codeType
             // yyMMdd followed by "3", the shift and the four-digit serial.
             string datestring = getdateString();
 
-            sbProductInfo.Append(codeInfo.PreString).Append("");
+            sbProductInfo.Append(codeInfo.PreString);
             sbProductInfo.Append(datestring);
             sbProductInfo.Append("3");
             sbProductInfo.Append(codeInfo.ShiftNo);
@@ -40,7 +40,7 @@ namespace BarTenderPrint.codeType
             // The ending text is added only when it is set; null and empty both add nothing.
             if (!string.IsNullOrEmpty(codeInfo.EndString))
             {
-                sbProductInfo.Append(codeInfo.EndString).Append("");
+                sbProductInfo.Append(codeInfo.EndString);
             }
             return sbProductInfo.ToString();
         }

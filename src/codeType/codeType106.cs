@@ -32,7 +32,7 @@ namespace BarTenderPrint.codeType
             // leave it empty.
             if (codeInfo.PrintType == "2")
             {
-                sbProductInfo.Append(codeInfo.PreString).Append("");
+                sbProductInfo.Append(codeInfo.PreString);
                 date = GetDatestring();
                 sbProductInfo.Append(date);
                 sbProductInfo.Append(GetShiftNo());

@@ -303,7 +303,7 @@ namespace BarTenderPrint.codeType
         /// <returns></returns>
         private int StringToNum(string str)
         {
-            int num = 00;
+            int num = 0;
             switch (str)
             {
                 case "0":

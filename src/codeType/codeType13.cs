@@ -30,12 +30,12 @@ namespace BarTenderPrint.codeType
            
                 dstring = getdateString();
 
-                sbProductInfo.Append(codeInfo.PreString).Append("");
+                sbProductInfo.Append(codeInfo.PreString);
                 sbProductInfo.Append(dstring);
             // The ending text is appended only when it is neither null nor empty.
             if (!string.IsNullOrEmpty(codeInfo.EndString))
             {
-                sbProductInfo.Append(codeInfo.EndString).Append("");
+                sbProductInfo.Append(codeInfo.EndString);
             }
           
             return sbProductInfo.ToString();

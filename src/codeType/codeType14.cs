@@ -61,7 +61,7 @@ namespace BarTenderPrint.codeType
               // Minute-level timestamp, followed by "*".
               dstring = getdateString();
 
-            sbProductInfo.Append(codeInfo.PreString).Append("");
+            sbProductInfo.Append(codeInfo.PreString);
             sbProductInfo.Append(dstring).Append("*");
             // The result is shift, then "2", then yyMMdd, then the three-digit serial, not only
             // the padded serial.
@@ -69,7 +69,7 @@ namespace BarTenderPrint.codeType
             sbProductInfo.Append(Serialnum);
             if (!string.IsNullOrEmpty(codeInfo.EndString))
             {
-                sbProductInfo.Append(codeInfo.EndString).Append("");
+                sbProductInfo.Append(codeInfo.EndString);
             }
             // Must run before checks is appended; it fills that field.
             check();

@@ -86,10 +86,10 @@ namespace BarTenderPrint
                 if (this.AddPara())
                 {
                     //打印
-                    Result str = EngineFormat.Print();
-                    pt = str == Result.Success;
+                    Result result = EngineFormat.Print();
+                    pt = result == Result.Success;
                     string ptResult = pt ? "成功" : "失败";
-                    Console.WriteLine("文件打印" + ptResult + str.ToString());
+                    Console.WriteLine("文件打印" + ptResult + result.ToString());
                 }
                 else
                 {

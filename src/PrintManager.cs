@@ -27,11 +27,11 @@ namespace BarTenderPrint
             DbHandler CommonDbHandler = new DbHandler();
 
             //全局条码
-            string semiCode = CommonDbHandler.GetProductInfoByBarCode(barcode);
+            string machineId = CommonDbHandler.GetProductInfoByBarCode(barcode);
 
             try
             {
-                DataTable dt = CommonDbHandler.GetCurrentMachine(int.Parse(semiCode));
+                DataTable dt = CommonDbHandler.GetCurrentMachine(int.Parse(machineId));
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     ProductType = dt.Rows[0]["ProductType"].ToString();
@@ -102,12 +102,12 @@ namespace BarTenderPrint
             mLableInfo.ShiftNO = getShift(ShiftID);
             mLableInfo.Date = dateTime;
 
-            int curr_id = 0;
+            int printTypeId = 0;
             // PrintType 1 prints the carton label, 0 the barcode label and 2 the QR label. It is
             // empty when no settings row was found.
             if (!string.IsNullOrEmpty(printType))
             {
-                curr_id = Convert.ToInt32(printType);
+                printTypeId = Convert.ToInt32(printType);
             }
             
 
@@ -131,7 +131,7 @@ namespace BarTenderPrint
             if (!string.IsNullOrEmpty(barcodeInfo.TempName))
             {
                 //新的打印方式
-                if (curr_id == 1)
+                if (printTypeId == 1)
                 {
                     try
                     {
@@ -148,7 +148,7 @@ namespace BarTenderPrint
                         Console.WriteLine(ex.ToString());
                     }
                 }
-                else if (curr_id == 0)
+                else if (printTypeId == 0)
                 {
                     try
                     {
@@ -165,7 +165,7 @@ namespace BarTenderPrint
                         Console.WriteLine(ex.ToString());
                     }
                 }
-                else if (curr_id == 2)
+                else if (printTypeId == 2)
                 {
                     try
                     {
@@ -185,28 +185,27 @@ namespace BarTenderPrint
             }
         }
         /// <summary>
-        /// Builds "20MM-DD-HH" from characters 1 to 6 of the barcode, so a barcode starting
-        /// "X240315" yields "2024-03-15". The digits read as month and day form a yy-MM-dd string
-        /// for Convert.ToDateTime.
+        /// Builds "20yy-MM-dd" from characters 1 to 6 of the barcode, so a barcode starting
+        /// "X240315" yields "2024-03-15", for Convert.ToDateTime.
         /// </summary>
         private string getDateString(string semiBarcode)
         {
-            string year = "20";
+            string datestr = "20";
             if (string.IsNullOrEmpty(semiBarcode))
             {
-                year = System.DateTime.Now.ToString();
+                datestr = System.DateTime.Now.ToString();
             }
             else
             {
-                string month = semiBarcode.Substring(1, 2);
-                string day = semiBarcode.Substring(3, 2);
-                string hour = semiBarcode.Substring(5, 2);
-                year = year + month + "-" + day + "-" + hour;
+                string year = semiBarcode.Substring(1, 2);
+                string month = semiBarcode.Substring(3, 2);
+                string day = semiBarcode.Substring(5, 2);
+                datestr = datestr + year + "-" + month + "-" + day;
             }
 
 
 
-            return year;
+            return datestr;
         }
         /// <summary>
         /// Unknown shift IDs fall back to "A".

@@ -72,11 +72,11 @@ namespace BarTenderPrint
             {
                 Assembly asm = Assembly.GetExecutingAssembly();
 
-                string nameSpace = "BarTenderPrint.codeType.codeType" + codeType;
-                Console.WriteLine("动态生成类：" + nameSpace);
+                string className = "BarTenderPrint.codeType.codeType" + codeType;
+                Console.WriteLine("动态生成类：" + className);
 
                 // Unlike the barcode printer, this lookup is case sensitive.
-                return asm.CreateInstance(nameSpace) as ICodeType;
+                return asm.CreateInstance(className) as ICodeType;
 
 
             }

@@ -55,10 +55,10 @@ namespace BarTenderPrint
 
             // The class is resolved by name in this assembly, so a codeType of "103" selects
             // codeType103. The true argument makes the lookup ignore case.
-            string nameSpace = "BarTenderPrint.codeType.codeType" + codeType;
-            Console.WriteLine("动态生成类：" + nameSpace);
+            string className = "BarTenderPrint.codeType.codeType" + codeType;
+            Console.WriteLine("动态生成类：" + className);
 
-            Object newClass = asm.CreateInstance(nameSpace, true);
+            Object newClass = asm.CreateInstance(className, true);
 
             return newClass as ICodeType;
 

@@ -17,10 +17,10 @@ namespace BarTenderPrint.codeType
             string pro = getProductInfo();
             // Second field: yyMMdd, then "C", then the shift. For 5 March 2024 on shift A this is
             // "240305CA".
-            string json = getdateString(3)  + "C" + codeInfo.ShiftNo;
+            string dateShift = getdateString(3)  + "C" + codeInfo.ShiftNo;
             // The three fields are joined by commas: label text, date with shift, and yyyy-MM-dd.
             // Whatever reads the result depends on this order.
-            return pro + "," + json + "," + getdateString(4);
+            return pro + "," + dateShift + "," + getdateString(4);
         }
 
 
@@ -86,11 +86,11 @@ namespace BarTenderPrint.codeType
         private string shiftNum()
         {
             string shift = "7";
-            foreach (ENShift tMonth in Enum.GetValues(typeof(ENShift)))
+            foreach (ENShift shiftenum in Enum.GetValues(typeof(ENShift)))
             {
-                if (tMonth.ToString() == codeInfo.ShiftNo)
+                if (shiftenum.ToString() == codeInfo.ShiftNo)
                 {
-                    shift = ((int)tMonth).ToString();
+                    shift = ((int)shiftenum).ToString();
                 }
             }
             return shift;

@@ -125,11 +125,11 @@ namespace BarTenderPrint.codeType
         {
             string shift = "7";
             // If several names match, the last one wins. If none match, the result stays "7".
-            foreach (ENShift tMonth in Enum.GetValues(typeof(ENShift)))
+            foreach (ENShift shiftenum in Enum.GetValues(typeof(ENShift)))
             {
-                if (tMonth.ToString() == codeInfo.ShiftNo)
+                if (shiftenum.ToString() == codeInfo.ShiftNo)
                 {
-                    shift = ((int)tMonth).ToString();
+                    shift = ((int)shiftenum).ToString();
                 }
             }
             return shift;

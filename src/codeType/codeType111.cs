@@ -33,11 +33,11 @@ namespace BarTenderPrint.codeType
             {
                 ShiftNo = "N"; 
             }
-            string Num = getdateString(3);
+            string datestring = getdateString(3);
             // A null prefix appends nothing. For example, prefix "X", 2024-02-01, shift "A" and
             // serial "12" give "X240201D00012".
             pn.Append(codeInfo.PreString);
-            pn.Append(Num);
+            pn.Append(datestring);
             pn.Append(ShiftNo);
             Serialnum = GetSerialCode(codeInfo.SerialNum);
             pn.Append(Serialnum);
@@ -70,8 +70,8 @@ namespace BarTenderPrint.codeType
             int year = codeInfo.Date.Year;
             int month = codeInfo.Date.Month;
             int day = codeInfo.Date.Day;
-            string yearstr = ConvertToString(year) + ((EnMonth)month).ToString() + GetEncodeDate(day);
-            return yearstr;
+            string dateCode = ConvertToString(year) + ((EnMonth)month).ToString() + GetEncodeDate(day);
+            return dateCode;
 
         }
 
@@ -231,8 +231,8 @@ namespace BarTenderPrint.codeType
             int year = codeInfo.Date.Year;
             int month = codeInfo.Date.Month;
             string day = codeInfo.Date.ToString("dd");
-            string yearstr = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + day;
-            return yearstr;
+            string dateCode = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + day;
+            return dateCode;
 
         }
 

@@ -25,7 +25,7 @@ namespace BarTenderPrint.codeType
         {
             StringBuilder pn = new StringBuilder();
             // Not appended; only the two-digit year below enters the code.
-            string Num = getdateString(3);
+            string datestring = getdateString(3);
             // Layout: yy#F#day-of-year#A#C, then the shift letter and the serial. For example,
             // 2024-02-01, shift "02" and serial "7" give "24#F#032#A#CB0007,0007".
             pn.Append(codeInfo.Date.ToString("yy"));
@@ -60,9 +60,9 @@ namespace BarTenderPrint.codeType
             {
                 now = codeInfo.Date;
                 int nowYear = now.Year;
-                DateTime oldData = new DateTime(nowYear, 1, 1);
+                DateTime yearFirstDay = new DateTime(nowYear, 1, 1);
                 // .Date on both sides removes the time of day. The +1 counts 1 January as day 1.
-                int dayCount = (now.Date - oldData.Date).Days + 1;
+                int dayCount = (now.Date - yearFirstDay.Date).Days + 1;
                 days = dayCount.ToString().PadLeft(3, '0');
                 return days;
             }
@@ -99,8 +99,8 @@ namespace BarTenderPrint.codeType
             int year = codeInfo.Date.Year;
             int month = codeInfo.Date.Month;
             int day = codeInfo.Date.Day;
-            string yearstr = ConvertToString(year) + ((EnMonth)month).ToString() + GetEncodeDate(day);
-            return yearstr;
+            string dateCode = ConvertToString(year) + ((EnMonth)month).ToString() + GetEncodeDate(day);
+            return dateCode;
 
         }
 
@@ -261,8 +261,8 @@ namespace BarTenderPrint.codeType
             int year = codeInfo.Date.Year;
             int month = codeInfo.Date.Month;
             string day = codeInfo.Date.ToString("dd");
-            string yearstr = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + day;
-            return yearstr;
+            string dateCode = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + day;
+            return dateCode;
 
         }
 
@@ -310,23 +310,23 @@ namespace BarTenderPrint.codeType
         /// </summary>
         private string getShift(string shift)
         {
-            string Shi = "A";
+            string strShift = "A";
             switch (shift)
             {
                 case "01":
-                    Shi = "A";
+                    strShift = "A";
                     break;
                 case "02":
-                    Shi = "B";
+                    strShift = "B";
                     break;
                 case "03":
-                    Shi = "C";
+                    strShift = "C";
                     break;
                 default:
                     break;
             }
 
-            return Shi;
+            return strShift;
         }
 
         /// <summary>

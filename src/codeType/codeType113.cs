@@ -54,10 +54,10 @@ namespace BarTenderPrint.codeType
             {
                 now = codeInfo.Date;
                 int nowYear = now.Year;
-                DateTime oldData = new DateTime(nowYear, 1, 1);
+                DateTime yearFirstDay = new DateTime(nowYear, 1, 1);
                 // Both sides use .Date so the time of day cannot shift the count. The +1 makes 1
                 // January day 1 instead of 0.
-                int dayCount = (now.Date - oldData.Date).Days + 1;
+                int dayCount = (now.Date - yearFirstDay.Date).Days + 1;
                 days = dayCount.ToString().PadLeft(3, '0');
                 return days;
             }
@@ -94,8 +94,8 @@ namespace BarTenderPrint.codeType
             int year = codeInfo.Date.Year;
             int month = codeInfo.Date.Month;
             int day = codeInfo.Date.Day;
-            string yearstr = ConvertToString(year) + ((EnMonth)month).ToString() + GetEncodeDate(day);
-            return yearstr;
+            string dateCode = ConvertToString(year) + ((EnMonth)month).ToString() + GetEncodeDate(day);
+            return dateCode;
 
         }
 
@@ -259,8 +259,8 @@ namespace BarTenderPrint.codeType
             int month = codeInfo.Date.Month;
             // "dd" always gives two digits, unlike the enum-coded year and month.
             string day = codeInfo.Date.ToString("dd");
-            string yearstr = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + day;
-            return yearstr;
+            string dateCode = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + day;
+            return dateCode;
 
         }
 

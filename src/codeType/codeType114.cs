@@ -65,8 +65,8 @@ namespace BarTenderPrint.codeType
             int month = codeInfo.Date.Month;
             int day = codeInfo.Date.Day;
             // Any numeric value with no enum member formats as its digits rather than a letter.
-            string yearstr = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + ((Endate)day).ToString();
-            return yearstr;
+            string dateCode = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + ((Endate)day).ToString();
+            return dateCode;
 
         }
 

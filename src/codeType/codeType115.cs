@@ -78,11 +78,11 @@ namespace BarTenderPrint.codeType
             int month = codeInfo.Date.Month;
             int date = codeInfo.Date.Day;
 
-            string EnYears = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + ((Endate)date).ToString();
+            string dateCode = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + ((Endate)date).ToString();
 
 
 
-            return EnYears;
+            return dateCode;
 
 
 

@@ -25,8 +25,8 @@ namespace BarTenderPrint.codeType
         {
             StringBuilder pn = new StringBuilder();
             // Argument 3 selects the yyMMdd format, the same result as the fallback branch.
-            string Num = getdateString(3);
-            pn.Append(Num);
+            string datestring = getdateString(3);
+            pn.Append(datestring);
             pn.Append("3");
             pn.Append(codeInfo.ShiftNo);
             Serialnum = GetSerialCode(codeInfo.SerialNum);
@@ -89,8 +89,8 @@ namespace BarTenderPrint.codeType
             int day = codeInfo.Date.Day;
             // An int cast to an enum that has no member with that value formats as its plain
             // digits, so the width of this string depends on the enum members.
-            string yearstr = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + ((Endate)day).ToString();
-            return yearstr;
+            string dateCode = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + ((Endate)day).ToString();
+            return dateCode;
 
         }
 

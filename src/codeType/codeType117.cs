@@ -173,10 +173,10 @@ namespace BarTenderPrint.codeType
             string month = codeInfo.Date.ToString("MM");
             string date = codeInfo.Date.ToString("dd");
 
-            string EnYears = ((EnYear)year).ToString() + month + date;
+            string dateCode = ((EnYear)year).ToString() + month + date;
 
 
-            return EnYears;
+            return dateCode;
         }
     }
 }

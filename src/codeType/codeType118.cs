@@ -100,8 +100,8 @@ namespace BarTenderPrint.codeType
             int year = codeInfo.Date.Year;
             int month = codeInfo.Date.Month;
             int date = codeInfo.Date.Day;
-            string EnYears = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + ((Endate)date).ToString();
-            return EnYears;
+            string dateCode = ((EnYear)year).ToString() + ((EnMonth)month).ToString() + ((Endate)date).ToString();
+            return dateCode;
         }
     }
 }

@@ -93,10 +93,10 @@ namespace BarTenderPrint.codeType
             string date = codeInfo.Date.ToString("dd");
 
                 // A year outside 2010 to 2029 has no member and prints as its number.
-                string EnYears = ((EnYear)year).ToString() + month + date;
+                string dateCode = ((EnYear)year).ToString() + month + date;
 
 
-            return EnYears;
+            return dateCode;
         }
 
         private string getdateString(int count)

@@ -99,10 +99,10 @@ namespace BarTenderPrint.codeType
             string month = codeInfo.Date.ToString("MM");
             string date = codeInfo.Date.ToString("dd");
 
-            string EnYears = ((EnYear)year).ToString() + month + date;
+            string dateCode = ((EnYear)year).ToString() + month + date;
 
 
-            return EnYears;
+            return dateCode;
         }
 
         private string getdateString(int count)

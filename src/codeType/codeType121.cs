@@ -87,9 +87,9 @@ namespace BarTenderPrint.codeType
             int year = codeInfo.Date.Year;
             int month = codeInfo.Date.Month;
             int date = codeInfo.Date.Day;
-            string EnYears = ConvertToString(year) + MonthAndDay.GetMonth(month) + ((Endate)date).ToString();
+            string dateCode = ConvertToString(year) + MonthAndDay.GetMonth(month) + ((Endate)date).ToString();
 
-            return EnYears;
+            return dateCode;
         }
 
         private string getdateString(int count)

@@ -62,8 +62,8 @@ namespace BarTenderPrint.codeType
             string datestr = codeInfo.Date.ToString("yyMMdd");
             // The three-digit serial is joined straight onto yyMMdd. For example, 5 March 2024
             // with serial 7 gives "240305007".
-            string sum = GetSerialCode(codeInfo.SerialNum);
-           return datestr + sum;
+            string serial = GetSerialCode(codeInfo.SerialNum);
+           return datestr + serial;
         }
     }
 }

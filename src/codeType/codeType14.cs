@@ -118,16 +118,16 @@ namespace BarTenderPrint.codeType
             List<int> list = GetCheckCodeList(checkCodeStr);
             // Sums the character values modulo 32, so the result is from 0 to 31. For example, a
             // sum of 45 gives 13, which is "D".
-            int c = 0;
-            foreach (var l in list)
+            int sum = 0;
+            foreach (var value in list)
             {
-                c += l;
+                sum += value;
             }
-           int a= c % 32;
-            System.Console.WriteLine("校验值"+a.ToString());
+           int remainder= sum % 32;
+            System.Console.WriteLine("校验值"+remainder.ToString());
             // A remainder with no member in EncheckCode2 is written as its number.
-            EncheckCode2 d = (EncheckCode2)a;
-            checks = d.ToString();
+            EncheckCode2 enCheckCode = (EncheckCode2)remainder;
+            checks = enCheckCode.ToString();
             System.Console.WriteLine("校验码：" + checks);
 
         }
@@ -235,8 +235,8 @@ namespace BarTenderPrint.codeType
             try
             {
 
-                EncheckCode2 tran = (EncheckCode2)Enum.Parse(typeof(EncheckCode2), sub, true);
-                check = (int)tran;
+                EncheckCode2 enCheck = (EncheckCode2)Enum.Parse(typeof(EncheckCode2), sub, true);
+                check = (int)enCheck;
                 return true;
             }
             catch
